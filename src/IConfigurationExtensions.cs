@@ -8,20 +8,23 @@ public static class IConfigurationExtensions
         => configuration[code];
 
     /// <summary>
-    /// The app's own entry wins. The default entry is read only when the app lookup binds to null.
+    /// The app's own entry wins. The default entry is read when the app has no such entry, or it binds to null.
+    /// A value type binds a missing entry to its default, not null, so the entry's existence is checked too.
     /// </summary>
     public static T? GetSetting<T>(this IConfiguration configuration, string applicationId, string settingName)
     {
         var setting = GetAppSetting<T>(configuration, applicationId, settingName);
+        var exists = GetAppSetting<IConfigurationSection>(configuration, applicationId, settingName)!.Exists();
 
-        return setting is not null ? setting : GetDefaultSetting<T>(configuration, settingName);
+        return setting is not null && exists ? setting : GetDefaultSetting<T>(configuration, settingName);
     }
 
     public static T? GetSetting<T>(this IConfiguration configuration, string applicationId)
     {
         var setting = GetAppSetting<T>(configuration, applicationId);
+        var exists = GetAppSetting<IConfigurationSection>(configuration, applicationId, typeof(T).Name)!.Exists();
 
-        return setting is not null ? setting : GetDefaultSetting<T>(configuration);
+        return setting is not null && exists ? setting : GetDefaultSetting<T>(configuration);
     }
 
     public static T? GetDefaultSetting<T>(this IConfiguration configuration, string settingName)

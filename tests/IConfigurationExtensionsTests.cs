@@ -10,11 +10,18 @@ public class IConfigurationExtensionsTests
         public string? Host { get; set; }
     }
 
+    public struct Retry
+    {
+        public int Count { get; set; }
+    }
+
     private static readonly IConfiguration Configuration = new ConfigurationBuilder()
         .AddInMemoryCollection(new Dictionary<string, string?>
         {
             ["Environment"] = "Development",
             ["ApplicationIntegrationSettings:DefaultSetting:Smtp:Host"] = "default.host",
+            ["ApplicationIntegrationSettings:DefaultSetting:Port"] = "25",
+            ["ApplicationIntegrationSettings:DefaultSetting:Retry:Count"] = "3",
             ["ApplicationIntegrationSettings:ApplicationSettings:shop:Smtp:Host"] = "shop.host",
         })
         .Build();
@@ -33,6 +40,7 @@ public class IConfigurationExtensionsTests
         Assert.Equal("shop.host", Configuration.GetSetting<Smtp>("shop", "Smtp")!.Host);
         Assert.Equal("default.host", Configuration.GetSetting<Smtp>("other", "Smtp")!.Host);
         Assert.Null(Configuration.GetSetting<Smtp>("shop", "Missing"));
+        Assert.Equal(25, Configuration.GetSetting<int>("shop", "Port"));
     }
 
     [Fact]
@@ -41,6 +49,7 @@ public class IConfigurationExtensionsTests
         Assert.Equal("shop.host", Configuration.GetSetting<Smtp>("shop")!.Host);
         Assert.Equal("default.host", Configuration.GetSetting<Smtp>("other")!.Host);
         Assert.Null(Configuration.GetSetting<IntegrationSetting>("shop"));
+        Assert.Equal(3, Configuration.GetSetting<Retry>("shop").Count);
     }
 
     [Fact]
